@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+public class PunchSound : MonoBehaviour
+{
+	public AudioClip[] sounds;
+
+	private AudioSource audio;
+
+	private void OnEnable()
+	{
+		audio = GetComponent<AudioSource>();
+		// The int Range excludes its maximum, so any result is a valid index. An empty array fails
+		// at the index.
+		int num = UnityEngine.Random.Range(0, sounds.Length);
+		audio.PlayOneShot(sounds[num]);
+	}
+}

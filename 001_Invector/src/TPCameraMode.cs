@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Selects how the third-person camera follows or frames the target.
+/// </summary>
+public enum TPCameraMode
+{
+    FreeDirectional,
+    FixedAngle,
+    FixedPoint
+}

@@ -33,6 +33,7 @@ public class DrawBox : MonoBehaviour
 		// neither is black.
 		Color color = (((triggerType & vHitBoxType.Damage) == 0 || (triggerType & vHitBoxType.Recoil) != 0) ? (((triggerType & vHitBoxType.Damage) != 0 && (triggerType & vHitBoxType.Recoil) != 0) ? Color.yellow : (((triggerType & vHitBoxType.Recoil) == 0 || (triggerType & vHitBoxType.Damage) != 0) ? Color.black : Color.red)) : Color.green);
 		color.a = 0.6f;
+		Gizmos.color = color;
 		if (!(trigger == null) && trigger.enabled && trigger is BoxCollider)
 		{
 			BoxCollider boxCollider = trigger as BoxCollider;

@@ -16,6 +16,10 @@ public class MyAttackBehaviour : StateMachineBehaviour
 
 	public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
+		if (doug)
+		{
+			douging = true;
+		}
 		if (_collider == 1)
 		{
 			EnemyColliders._left.enabled = true;
@@ -54,7 +58,8 @@ public class MyAttackBehaviour : StateMachineBehaviour
 
 	public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
-		// Only states flagged doug clear this static flag. Swipe.douging is a separate flag.
+		// Only states flagged doug set this static flag on enter and clear it here. Swipe.douging is
+		// a separate flag.
 		if (doug)
 		{
 			douging = false;

@@ -62,6 +62,7 @@ public class Swipe : MonoBehaviour
 					if (!isTutorial)
 					{
 						anim.SetTrigger("UC");
+						State = 3;
 						// Of the swipes, only the uppercut costs stamina, 30 per swipe.
 						Player.GetComponent<vThirdPersonController>().currentStamina -= 30f;
 						Player.GetComponent<Animator>().SetBool("IsBlocking", false);
@@ -75,6 +76,7 @@ public class Swipe : MonoBehaviour
 				else if (!isTutorial)
 				{
 					anim.SetTrigger("MJ");
+					State = 4;
 					Player.GetComponent<Animator>().SetBool("IsBlocking", false);
 				}
 				else if (TState == 3)
@@ -91,6 +93,7 @@ public class Swipe : MonoBehaviour
 					if (!isTutorial)
 					{
 						anim.SetTrigger("LeftP");
+						State = 1;
 						Player.GetComponent<Animator>().SetBool("IsBlocking", false);
 					}
 					else if (TState == 0)
@@ -102,6 +105,7 @@ public class Swipe : MonoBehaviour
 				else if (!isTutorial)
 				{
 					anim.SetTrigger("RightP");
+					State = 2;
 					Player.GetComponent<Animator>().SetBool("IsBlocking", false);
 				}
 				else if (TState == 1)
@@ -128,6 +132,7 @@ public class Swipe : MonoBehaviour
 				if (!isTutorial)
 				{
 					anim.SetTrigger("tap");
+					State = 5;
 					Player.GetComponent<Animator>().SetBool("IsBlocking", false);
 					TapCount = 0;
 				}

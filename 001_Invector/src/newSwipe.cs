@@ -13,7 +13,7 @@ public class newSwipe : MonoBehaviour {
 	public float MaxDubbleTapTime;
 	private float NewTime;
 	/// <summary>
-	/// These are static and shared by every instance; Start resets them.
+	/// Not read by the fight: it reads Swipe.State and Swipe.douging, which this script sets.
 	/// </summary>
 	public static int State;
 	public static bool douging;
@@ -22,9 +22,9 @@ public class newSwipe : MonoBehaviour {
 	private int TState;
 	// Use this for initialization
 	void Start () {
-		douging = false;
+		Swipe.douging = false;
 		TapCount = 0;
-		State = 0;
+		Swipe.State = 0;
 		TState=0;
 	}
 
@@ -47,6 +47,7 @@ public class newSwipe : MonoBehaviour {
 				if (!isTutorial)
 				{
 					anim.SetTrigger ("UC");
+					Swipe.State = 3;
 					Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina -= 30;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
 					// Only the uppercut costs stamina here (30), and the result is clamped at
@@ -73,6 +74,7 @@ public class newSwipe : MonoBehaviour {
 				if (!isTutorial)
 				{
 					anim.SetTrigger ("MJ");
+					Swipe.State = 4;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
 				}
 				else
@@ -94,6 +96,7 @@ public class newSwipe : MonoBehaviour {
 				if (!isTutorial)
 				{
 					anim.SetTrigger ("LeftP");
+					Swipe.State = 1;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
 				}
 				else
@@ -111,6 +114,7 @@ public class newSwipe : MonoBehaviour {
 				if (!isTutorial)
 				{
 					anim.SetTrigger ("RightP");
+					Swipe.State = 2;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
 				}
 				else
@@ -144,6 +148,7 @@ public class newSwipe : MonoBehaviour {
 				if (!isTutorial)
 				{
 					anim.SetTrigger ("tap");
+					Swipe.State = 5;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
 				
 					TapCount = 0;
@@ -161,7 +166,7 @@ public class newSwipe : MonoBehaviour {
 	}
 	public void Dodge ()
 	{
-		douging = true;
+		Swipe.douging = true;
 		StartCoroutine(waiting());
 		Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina -= 20;
 		Player.GetComponent<Animator> ().SetTrigger ("Dodge");
@@ -175,7 +180,7 @@ public class newSwipe : MonoBehaviour {
 	IEnumerator waiting()
 	{
 		yield return new WaitForSeconds (0.5f);
-		douging= false;
+		Swipe.douging= false;
 	}
 	IEnumerator twaiting()
 	{

@@ -51,7 +51,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (var b in Behaviours().Where(b => !b.started))
+			foreach (var b in Behaviours().Where(b => !b.started && b.enabled))
 			{
 				b.started = true;
 				Invoke(b, "Start");

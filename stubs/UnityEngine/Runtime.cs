@@ -39,7 +39,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum TouchPhase { Began, Ended }
+	public enum TouchPhase { Ended }
 
 	public enum KeyCode { Escape }
 

@@ -86,7 +86,7 @@ public static class Program
 	// Each object on screen (active, with all its parents) and its text, fill or typed input.
 	static void Show()
 	{
-		foreach (var o in Engine.objects.Where(o => Shown(o.transform)))
+		foreach (var o in Engine.objects.Where(o => o.live))
 		{
 			var text = o.GetComponent<Text>();
 			var image = o.GetComponent<Image>();
@@ -94,10 +94,5 @@ public static class Program
 			Console.WriteLine("  " + Engine.Path(o.transform) + (text != null && text.text != "" ? " \"" + text.text + "\"" : "")
 				+ (image != null ? " fill " + image.fillAmount.ToString("0.00") : "") + (input != null ? " input \"" + input.text + "\"" : ""));
 		}
-	}
-
-	static bool Shown(Transform t)
-	{
-		return t == null || t.gameObject.activeSelf && Shown(t.parent);
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Invector.CharacterController;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -83,7 +84,8 @@ public static class Program
 		Engine.Frame(frame);
 	}
 
-	// Each object on screen (active, with all its parents) and its text, fill or typed input.
+	// Each object on screen (active, with all its parents) and its text, fill or typed input; the
+	// player's health and stamina, which the controller's own display would show.
 	static void Show()
 	{
 		foreach (var o in Engine.objects.Where(o => o.live))
@@ -91,8 +93,10 @@ public static class Program
 			var text = o.GetComponent<Text>();
 			var image = o.GetComponent<Image>();
 			var input = o.GetComponent<InputField>();
+			var player = o.GetComponent<vThirdPersonController>();
 			Console.WriteLine("  " + Engine.Path(o.transform) + (text != null && text.text != "" ? " \"" + text.text + "\"" : "")
-				+ (image != null ? " fill " + image.fillAmount.ToString("0.00") : "") + (input != null ? " input \"" + input.text + "\"" : ""));
+				+ (image != null ? " fill " + image.fillAmount.ToString("0.00") : "") + (input != null ? " input \"" + input.text + "\"" : "")
+				+ (player != null ? $" health {player.currentHealth:0} stamina {player.currentStamina:0}" : ""));
 		}
 	}
 }

@@ -54,7 +54,8 @@ public static class Scenes
 	{
 		var player = Make("Player");
 		player.tag = "Player";
-		player.AddComponent<vThirdPersonController>();
+		// An uppercut's 30 stamina comes back in 3 s.
+		player.AddComponent<vThirdPersonController>().staminaRecovery = 10;
 		player.AddComponent<Animator>();
 		player.AddComponent<BoxCollider>();
 		return player;

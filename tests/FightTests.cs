@@ -55,13 +55,19 @@ public class FightTests : EngineTest
 		Assert.Equal((true, 4), (anim.GetBool("MJ"), Swipe.State));
 		Run("tap", "tap");
 		Assert.Equal((true, 5), (anim.GetBool("tap"), Swipe.State));
+		var before = Player.currentStamina;
 		Run("click Swipe Dodge");
-		Assert.Equal((true, true, 40f), (Swipe.douging, anim.GetBool("Dodge"), Player.currentStamina));
+		Assert.Equal((true, true), (Swipe.douging, anim.GetBool("Dodge")));
+		Assert.Equal(before - 30, Player.currentStamina, 1f);
 		Run("wait 0.6");
 		Assert.False(Swipe.douging);
 		Player.currentStamina = 10;
 		Run("click Swipe Dodge");
-		Assert.Equal((false, 10f), (Swipe.douging, Player.currentStamina));
+		Assert.False(Swipe.douging);
+		Assert.Equal(10f, Player.currentStamina, 1f);
+		// Stamina comes back with time, so an uppercut spent from 10 still lands later.
+		Run("wait 10", "swipe 0 500", "contact LeftFist Head");
+		Assert.Equal(75f, Get<AIBoxer>("Opponent1").health);
 	}
 
 	[Fact]
@@ -182,10 +188,12 @@ public class FightTests : EngineTest
 	{
 		Fight();
 		Player.currentHealth = 20;
+		Player.currentStamina = 40;
 		Run("state Opponent1 LeftPunch", "contact LeftGlove Player");
 		Assert.Equal((true, false, -10f), (Find("KOPanel") != null, Get<AIBoxer>("Opponent1").enabled, Player.currentHealth));
+		var stamina = Player.currentStamina;
 		Run("wait 6");
-		Assert.Equal("5", Get<Text>("Count").text);
+		Assert.Equal(("5", stamina), (Get<Text>("Count").text, Player.currentStamina));
 		Assert.InRange(Vector3.Distance(Find("Opponent1").transform.position, Find("Corner").transform.position), 0, 1);
 		Run("wait 6");
 		Assert.Contains("Opponent1 plays count10", Log);

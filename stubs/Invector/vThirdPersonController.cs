@@ -1,4 +1,6 @@
-// Stands in for the third-party character controller: the fields the game reads and writes.
+// Stands in for the third-party character controller: the fields the game reads and writes, and
+// the stamina recovery that the game relies on.
+using System;
 using UnityEngine;
 
 namespace Invector.CharacterController
@@ -10,5 +12,12 @@ namespace Invector.CharacterController
 		public float staminaRecovery;
 		public bool isDead;
 		public Transform Enemy;
+
+		// Stamina comes back at staminaRecovery per second of scaled time, up to 100.
+		void Update()
+		{
+			if (currentStamina < 100)
+				currentStamina = Math.Min(100, currentStamina + staminaRecovery * Time.deltaTime);
+		}
 	}
 }

@@ -58,6 +58,18 @@ public static class Program
 			Input.mousePosition = new Vector3(500 + float.Parse(words[1]), 500 + float.Parse(words[2]), 0);
 			Input.mouseUp = true;
 		}
+		else if (words[0] == "pad")
+		{
+			var pad = GameObject.Find("Pad") ?? throw new InvalidOperationException("no active object Pad");
+			// The pad's pointer-down, then its pointer-up; a release where it was pressed is a tap.
+			Input.mousePosition = new Vector3(500, 500, 0);
+			pad.SendMessage("abcDown");
+			Engine.Frame(frame);
+			Input.mousePosition = new Vector3(500 + float.Parse(words[1]), 500 + float.Parse(words[2]), 0);
+			if (Input.mousePosition.x == 500 && Input.mousePosition.y == 500)
+				Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
+			pad.SendMessage("UPpoint");
+		}
 		else if (words[0] == "tap")
 			Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
 		else if (words[0] == "key")

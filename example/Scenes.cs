@@ -61,15 +61,18 @@ public static class Scenes
 		return player;
 	}
 
-	// The touch area: swipes and taps, and the Dodge button that calls Swipe.Dodge.
+	// Both forms of the controls, wired alike: the touch area (swipes and taps) and the pad (its
+	// pointer-down and pointer-up call abcDown and UPpoint), each with a Dodge button.
 	static void Controls(GameObject player, tutorialManage tutorial)
 	{
-		var swipe = Make("Swipe").AddComponent<Swipe>();
-		swipe.Player = player;
-		swipe.anim = player.GetComponent<Animator>();
-		swipe.isTutorial = tutorial != null;
-		swipe.TManager = tutorial;
-		swipe.MaxDubbleTapTime = 0.5f;
+		foreach (dynamic controls in new MonoBehaviour[] { Make("Swipe").AddComponent<Swipe>(), Make("Pad").AddComponent<newSwipe>() })
+		{
+			controls.Player = player;
+			controls.anim = player.GetComponent<Animator>();
+			controls.isTutorial = tutorial != null;
+			controls.TManager = tutorial;
+			controls.MaxDubbleTapTime = 0.5f;
+		}
 	}
 
 	static void Tutorial()

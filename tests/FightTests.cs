@@ -74,17 +74,9 @@ public class FightTests : EngineTest
 	public void PadPunchesAndItsDodgeKeepsAGloveFromHurtingThePlayer()
 	{
 		Fight();
-		var pad = new GameObject("Pad").AddComponent<newSwipe>();
-		pad.Player = Find("Player");
-		pad.anim = Get<Animator>("Player");
-		Run("wait 0.1");
-		Input.mousePosition = new Vector3(0, 0, 0);
-		pad.gameObject.SendMessage("abcDown");
-		Input.mousePosition = new Vector3(300, 0, 0);
-		pad.gameObject.SendMessage("UPpoint");
-		Assert.Equal((true, 1), (pad.anim.GetBool("LeftP"), Swipe.State));
-		pad.gameObject.SendMessage("Dodge");
-		Run("state Opponent1 LeftPunch", "contact LeftGlove Player");
+		Run("pad 300 0");
+		Assert.Equal((true, 1), (Get<Animator>("Player").GetBool("LeftP"), Swipe.State));
+		Run("click Pad Dodge", "state Opponent1 LeftPunch", "contact LeftGlove Player");
 		Assert.Equal(100f, Player.currentHealth);
 		Run("wait 0.6", "contact LeftGlove Player");
 		Assert.Equal(80f, Player.currentHealth);

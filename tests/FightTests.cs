@@ -65,7 +65,7 @@ public class FightTests : EngineTest
 		Run("click Swipe Dodge");
 		Assert.False(Swipe.douging);
 		Assert.Equal(10f, Player.currentStamina, 1f);
-		// Stamina comes back with time, so an uppercut spent from 10 still lands later.
+		// Stamina comes back with time, so from 10 a later uppercut still lands.
 		Run("wait 10", "swipe 0 500", "contact LeftFist Head");
 		Assert.Equal(75f, Get<AIBoxer>("Opponent1").health);
 	}

@@ -76,7 +76,10 @@ public class FightTests : EngineTest
 		Fight();
 		Run("pad 300 0");
 		Assert.Equal((true, 1), (Get<Animator>("Player").GetBool("LeftP"), Swipe.State));
-		Run("click Pad Dodge", "state Opponent1 LeftPunch", "contact LeftGlove Player");
+		Player.currentStamina = 10;
+		Run("click Pad Dodge");
+		Assert.Equal(0f, Player.currentStamina, 1f);
+		Run("state Opponent1 LeftPunch", "contact LeftGlove Player");
 		Assert.Equal(100f, Player.currentHealth);
 		Run("wait 0.6", "contact LeftGlove Player");
 		Assert.Equal(80f, Player.currentHealth);
@@ -213,8 +216,9 @@ public class FightTests : EngineTest
 	public void PanelsStopTimeAndCompletionSavesProgress()
 	{
 		Fight();
+		PlayerPrefs.SetInt("PlayerTotalCash", 250);
 		Run("click UI OnPauseClick");
-		Assert.Equal((true, null, 0f), (Find("PausedPanel") != null, Find("GamePlay"), Time.timeScale));
+		Assert.Equal((true, null, 0f, "250"), (Find("PausedPanel") != null, Find("GamePlay"), Time.timeScale, Get<Text>("PausedScore").text));
 		Run("click UI OnResumeClick");
 		Assert.Equal((null, true, 1f), (Find("PausedPanel"), Find("GamePlay") != null, Time.timeScale));
 		GamePlayValues.islevelCompleted = true;

@@ -23,7 +23,12 @@ public class MenuTests : EngineTest
 		Run("swipe 500 0", "wait 0.6");
 		Assert.Null(Find("Line0"));
 		Assert.NotNull(Find("Line1"));
-		Run("click Swipe Dodge", "wait 0.6", "click Tutorial abcdef");
+		// A dodge while a step is still pending: the step's end does not leave either dodge on.
+		Run("swipe -500 0", "click Swipe Dodge", "wait 1.1");
+		Assert.False(Swipe.douging);
+		Run("pad 300 0", "click Pad Dodge", "wait 1.1");
+		Assert.False(Swipe.douging);
+		Run("click Tutorial abcdef");
 		Assert.Equal("tutorial", Application.loadedLevelName);
 		Run("type Line7 Sam", "click Tutorial abcdef");
 		Assert.Equal(("Sam", 1, "UIMainMenu"), (PlayerPrefs.GetString("Name"), PlayerPrefs.GetInt("Played"), Application.loadedLevelName));

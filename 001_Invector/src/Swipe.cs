@@ -184,5 +184,10 @@ public class Swipe : MonoBehaviour
 		TState++;
 		TManager.tutorialLine[TState].SetActive(true);
 		StopAllCoroutines();
+		// Stopping all coroutines also stops a pending dodge timer, so it starts again.
+		if (douging)
+		{
+			StartCoroutine(waiting());
+		}
 	}
 }

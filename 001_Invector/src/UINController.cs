@@ -58,7 +58,7 @@ public class UINController : MonoBehaviour {
 			Time.timeScale = 0;
 
 			scoreValue = PlayerPrefs.GetInt("PlayerTotalCash");
-			if(isCompleted == true)
+			if(isPaused == true)
 			{
 				pausedScoreText.text = scoreValue.ToString ();
 			}

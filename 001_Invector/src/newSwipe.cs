@@ -50,8 +50,8 @@ public class newSwipe : MonoBehaviour {
 					Swipe.State = 3;
 					Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina -= 30;
 					Player.GetComponent<Animator> ().SetBool ("IsBlocking", false);
-					// Only the uppercut costs stamina here (30), and the result is clamped at
-					// zero.
+					// Of the swipes only the uppercut costs stamina here (30), and the result is
+					// clamped at zero, as the dodge's is.
 					if (Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina < 0) 
 					{
 						Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina = 0;
@@ -169,6 +169,10 @@ public class newSwipe : MonoBehaviour {
 		Swipe.douging = true;
 		StartCoroutine(waiting());
 		Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina -= 20;
+		if (Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina < 0) 
+		{
+			Player.GetComponent<Invector.CharacterController.vThirdPersonController>().currentStamina = 0;
+		}
 		Player.GetComponent<Animator> ().SetTrigger ("Dodge");
 		if (isTutorial)
 		{
@@ -191,5 +195,10 @@ public class newSwipe : MonoBehaviour {
 		TState++;
 		TManager.tutorialLine [TState].SetActive (true);
 		StopAllCoroutines ();
+		// Stopping all coroutines also stops a pending dodge timer, so it starts again.
+		if (Swipe.douging)
+		{
+			StartCoroutine (waiting ());
+		}
 	}
 }

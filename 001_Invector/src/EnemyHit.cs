@@ -37,7 +37,7 @@ public class EnemyHit : MonoBehaviour
 			if (aiBoxer.health <= 0f)
 			{
 				UnityEngine.Object.Destroy(aiBoxer.gameObject.GetComponent<Rigidbody>());
-				// Slow motion for the knockout. abc puts the time scale back to 1.
+				// Slow motion for the knockout. knockOut puts the time scale back to 1.
 				Time.timeScale = 0.3f;
 				if (Swipe.State == 1)
 				{
@@ -53,10 +53,10 @@ public class EnemyHit : MonoBehaviour
 				}
 				else if (Swipe.State == 5)
 				{
-					StartCoroutine(abc());
+					StartCoroutine(knockOut());
 					anim.SetTrigger("HeadKO");
 				}
-				StartCoroutine(abc());
+				StartCoroutine(knockOut());
 			}
 			else if (Swipe.State == 1)
 			{
@@ -92,7 +92,7 @@ public class EnemyHit : MonoBehaviour
 		{
 			Time.timeScale = 0.3f;
 			anim.SetTrigger("UpperKo");
-			StartCoroutine(abc());
+			StartCoroutine(knockOut());
 		}
 		else
 		{
@@ -100,7 +100,7 @@ public class EnemyHit : MonoBehaviour
 		}
 	}
 
-	private IEnumerator abc()
+	private IEnumerator knockOut()
 	{
 		// WaitForSeconds runs on scaled time. At 0.3 this 0.5 s lasts about 1.7 s real, and the
 		// whole sequence about 5 s real.

@@ -39,21 +39,21 @@ public class enter : MonoBehaviour {
 	public void warmUp()
 	{
 		enterBoxer.SetBool ("warmUp", true);
-		StartCoroutine (wait12 ());
+		StartCoroutine (endWarmUp ());
 	}
 
 	public void ente()
 	{
 			enterBoxer.SetBool("Enter",true);
 	}
-	IEnumerator wait12()
+	IEnumerator endWarmUp()
 	{
 		yield return new WaitForSeconds (1f);
 		enterBoxer.SetBool ("warmUp", false);
 	}
 	public void skip()
 	{
-		// This stops wait, so the bell does not ring twice, and it also cancels wait12.
+		// This stops wait, so the bell does not ring twice, and it also cancels endWarmUp.
 		StopAllCoroutines ();
 		Gp.SetActive (true);
 		entery.SetActive (false);

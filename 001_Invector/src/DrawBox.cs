@@ -38,11 +38,10 @@ public class DrawBox : MonoBehaviour
 		{
 			BoxCollider boxCollider = trigger as BoxCollider;
 			// World scale times box size, so the drawn cube matches the collider's real extent.
-			float x = base.transform.lossyScale.x * boxCollider.size.x;
-			float y = base.transform.lossyScale.y * boxCollider.size.y;
-			float z = base.transform.lossyScale.z * boxCollider.size.z;
-			Matrix4x4 matrix = Matrix4x4.TRS(boxCollider.bounds.center, base.transform.rotation, new Vector3(x, y, z));
-			Gizmos.matrix = matrix;
+			float x = transform.lossyScale.x * boxCollider.size.x;
+			float y = transform.lossyScale.y * boxCollider.size.y;
+			float z = transform.lossyScale.z * boxCollider.size.z;
+			Gizmos.matrix = Matrix4x4.TRS(boxCollider.bounds.center, transform.rotation, new Vector3(x, y, z));
 			Gizmos.DrawCube(Vector3.zero, Vector3.one);
 		}
 	}
@@ -81,8 +80,7 @@ public class DrawBox : MonoBehaviour
 			// The collider is switched off so one swing deals damage at most once until something
 			// enables it again.
 			GetComponent<BoxCollider>().enabled = false;
-			GameObject gameObject = UnityEngine.Object.Instantiate(Particles);
-			gameObject.transform.position = pos.position;
+			UnityEngine.Object.Instantiate(Particles).transform.position = pos.position;
 		}
 		else if (anim.GetBool("IsBlocking") && hit.gameObject.tag == "Player" && !Swipe.douging)
 		{

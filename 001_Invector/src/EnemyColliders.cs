@@ -93,16 +93,16 @@ public class EnemyColliders : MonoBehaviour
 		{
 			// The opponent walks 1 unit per second toward Pool and stops within 1 unit of it, then
 			// turns to face the player.
-			if (Vector3.Distance(base.transform.position, Pool.transform.position) < 1f)
+			if (Vector3.Distance(transform.position, Pool.transform.position) < 1f)
 			{
-				base.transform.LookAt(Player.transform);
+				transform.LookAt(Player.transform);
 				GetComponent<Animator>().SetBool("walk", false);
 				MOvePool = false;
 			}
 			else
 			{
-				base.transform.LookAt(Pool.transform);
-				base.transform.Translate(Vector3.forward * 1f * Time.deltaTime);
+				transform.LookAt(Pool.transform);
+				transform.Translate(Vector3.forward * 1f * Time.deltaTime);
 			}
 		}
 	}

@@ -31,8 +31,7 @@ public class EnemyHit : MonoBehaviour
 		// State 3 takes the separate path below, which lands even when dodging or in Defense.
 		if (!MyAttackBehaviour.douging && !anim.GetCurrentAnimatorStateInfo(0).IsName("Defense") && Swipe.State != 3)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(Particle);
-			gameObject.transform.position = pos.position;
+			UnityEngine.Object.Instantiate(Particle).transform.position = pos.position;
 			aiBoxer.health -= EnemyColliders._enemyDemage;
 			if (aiBoxer.health <= 0f)
 			{
@@ -84,8 +83,7 @@ public class EnemyHit : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(Particle);
-		gameObject2.transform.position = pos.position;
+		UnityEngine.Object.Instantiate(Particle).transform.position = pos.position;
 		aiBoxer.health -= EnemyColliders._enemyDemage;
 		hit.enabled = false;
 		if (aiBoxer.health <= 0f)

@@ -12,7 +12,6 @@ public class PunchSound : MonoBehaviour
 		audio = GetComponent<AudioSource>();
 		// The int Range excludes its maximum, so any result is a valid index. An empty array fails
 		// at the index.
-		int num = UnityEngine.Random.Range(0, sounds.Length);
-		audio.PlayOneShot(sounds[num]);
+		audio.PlayOneShot(sounds[UnityEngine.Random.Range(0, sounds.Length)]);
 	}
 }

@@ -89,8 +89,7 @@ public class SmoothFollowCSharp : MonoBehaviour {
 		transform.position = target.position;
 		// With a yaw of 0 and distance 10, the camera sits at the target minus (0, 0, 10); the
 		// next lines then overwrite the height.
-		Vector3 value = transform.position - (currentRotation * Vector3.forward * distance);
-		transform.position=value;
+		transform.position -= currentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
 		transform.position = new Vector3(transform.position.x,currentHeight, transform.position.z);
